@@ -43,7 +43,9 @@ namespace PreservePhotoMode.Tests
             Assert.Equal(new[] { k_Log + "Harmony patches started", k_Log + "OnLoad", k_Log + "Current mod asset at " + typeof(Mod).Assembly.Location }, LogLines());
             foreach (var method in new[] { AccessTools.Method(typeof(PhotoModeUISystem), "Activate"), AccessTools.Method(typeof(PhotoModeRenderSystem), "DisableAllCameraProperties") })
             {
-                Assert.All(Harmony.GetPatchInfo(method).Prefixes, prefix => Assert.Equal(Mod.GUID + ".Mod", prefix.owner));
+                var prefixes = Harmony.GetPatchInfo(method).Prefixes;
+                Assert.Equal(2, prefixes.Count);
+                Assert.All(prefixes, prefix => Assert.Equal(Mod.GUID + ".Mod", prefix.owner));
             }
         }
 

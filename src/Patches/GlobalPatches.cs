@@ -1,5 +1,6 @@
 namespace PreservePhotoMode.Patches
 {
+    [HarmonyLib.HarmonyPatch]
     public static class GlobalPatches
     {
         /// <summary>

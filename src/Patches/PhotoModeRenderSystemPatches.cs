@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace PreservePhotoMode.Patches
 {
+    [HarmonyLib.HarmonyPatch]
     public static class PhotoModeRenderSystemPatches
     {
         [HarmonyLib.HarmonyPatch(typeof(PhotoModeRenderSystem), "DisableAllCameraProperties")]

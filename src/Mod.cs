@@ -27,7 +27,7 @@ namespace PreservePhotoMode
             // PatchAll scans every Harmony-attributed class in this assembly, so the nested
             // patches here and those under Patches are all applied.
             _harmony.PatchAll(typeof(Mod).Assembly);
-            Log.Info($"Harmony patches started");
+            Log.Info("Harmony patches started");
 
 
             Log.Info(nameof(OnLoad));
